@@ -124,7 +124,7 @@ public class ExamProvider: MonoBehaviour {
 
 						bool isGameOver =	GetComponent<Fight> ().answerWrong();
 
-						WordItem wi = MissionDao.getWordExtend(wordItems,wordItems[curInx-1]);
+						MissionDao.getWordExtend(wordItems,wordItems[curInx-1]);
 							
 						btns[choice].color = new Color(1,165/255f,165/255f);
 						errortimes ++;

@@ -1,0 +1,5 @@
+/// <summary>
+/// Type of ExamProvider's unused field otb.
+/// </summary>
+public class QuestionBank {
+}
