@@ -21,4 +21,29 @@ public abstract class GameTest
     {
         return DBUtil.Instance.getDb().Find<WordGroup>(v => v.groupid == groupId);
     }
+
+    /// <summary>The text after "key = " on the first line of the screen that starts with the key.</summary>
+    protected static string Value(string screen, string key)
+    {
+        string line = screen.Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
+        return line == null ? null : line.Substring(key.Length + 3);
+    }
+
+    /// <summary>Taps the choice that holds the shown word's meaning, or one that does not.</summary>
+    protected static string Answer(string screen, bool right)
+    {
+        string word = Value(screen, "fightPanel/examContent");
+        string def = MissionDao.getWordListByGroup(GameIntent.Instance.groupId, GameIntent.Instance.judgeId).First(w => w.word == word).def;
+        return Player.Command("ABCD".First(c => (Value(screen, c + "/choice" + c) == def) == right).ToString());
+    }
+
+    /// <summary>Opens the first mission of the default course from the mission screen and answers every word right.</summary>
+    protected static string WinFirstMission()
+    {
+        Player.Start("mission");
+        string screen = Player.Command("click 1");
+        while (Value(screen, "fightPanel/examContent") != null)
+            screen = Answer(screen, true);
+        return screen;
+    }
 }
