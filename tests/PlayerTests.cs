@@ -55,6 +55,23 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void WrongAnswerInACet6FightQueuesWordsOfThatGroup()
+    {
+        Player.Start("mission");
+        string screen = Answer(Player.Command("click 1"), false);
+        screen = Player.Command("wait 3");
+        string[] group = MissionDao.getWordListByGroup(2, 1).Select(w => w.word).ToArray();
+        for (int shown = 2; shown <= 10; shown++)
+        {
+            Assert.Equal(shown + "/10", Value(screen, "fightPanel/enemyLabel"));
+            Assert.Contains(Value(screen, "fightPanel/examContent"), group);
+            screen = Answer(screen, true);
+        }
+        Assert.Contains("winlosePanel/star2 [star]", screen);
+        Assert.DoesNotContain("winlosePanel/star3", screen);
+    }
+
+    [Fact]
     public void WordSoundPlaysWhenItsUrlCanBeFetched()
     {
         string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp3");

@@ -39,13 +39,10 @@ public class MissionDao {
     /// including entries just added, so repeats are possible. Ten items become fifteen.
     /// </summary>
     public static void getWordExtend(List<WordItem> ori,WordItem wrong) {
-        WordItem item = DBUtil.Instance.getDb().Find<WordItem>(wrong.id);
-        ori.Add(item);
+        ori.Add(wrong);
         for(int i = 0;i < 4;i++) {
             int ran = Random.Range(0,ori.Count);
-            int ranId = ori[ran].id;
-            WordItem rt = DBUtil.Instance.getDb().Find<WordItem>(ranId);
-            ori.Add(rt);
+            ori.Add(ori[ran]);
         }
     }
 
