@@ -37,11 +37,11 @@ public abstract class GameTest
         return Player.Command("ABCD".First(c => (Value(screen, c + "/choice" + c) == def) == right).ToString());
     }
 
-    /// <summary>Opens the first mission of the default course from the mission screen and answers every word right.</summary>
-    protected static string WinFirstMission()
+    /// <summary>Opens item n of the mission screen, the default course, and answers every word right.</summary>
+    protected static string WinMission(int n)
     {
         Player.Start("mission");
-        string screen = Player.Command("click 1");
+        string screen = Player.Command("click " + n);
         while (Value(screen, "fightPanel/examContent") != null)
             screen = Answer(screen, true);
         return screen;

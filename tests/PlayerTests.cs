@@ -25,7 +25,7 @@ public class PlayerTests : GameTest
     [Fact]
     public void FightWonWithEveryWordRightGivesThreeStarsAndUnlocksTheNextGroup()
     {
-        string screen = WinFirstMission();
+        string screen = WinMission(1);
         Assert.Contains("winlosePanel/star3 [star]", screen);
         Assert.DoesNotContain("fightPanel", screen);
         Assert.Equal(3, Group(2).star);
