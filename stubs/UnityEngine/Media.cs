@@ -38,7 +38,7 @@ namespace UnityEngine
         internal byte[] bytes;
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip;
         public bool isPlaying { get; private set; }
