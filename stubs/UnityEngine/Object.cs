@@ -134,7 +134,6 @@ namespace UnityEngine
         public Transform transform { get { return go.transform; } }
 
         public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
 
         /// <summary>This object's component or the nearest ancestor's.</summary>
         public T GetComponentInParent<T>() where T : class
