@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -26,6 +27,19 @@ public class OnlineTests : GameTest, IDisposable
     [Fact]
     public void RankListPagesFiveUsersAtATimeHighestFirst()
     {
+        TextWriter stderr = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            Assert.Equal("0/0", Value(Player.Start("rank"), "rank/page"));
+        }
+        finally
+        {
+            Console.SetError(stderr);
+        }
+        Assert.DoesNotContain("error: ", log.ToString());
+
         for (int i = 1; i <= 6; i++)
         {
             HttpUtil.Instance.thirdLogin("qq", "id" + i, "token", "user" + i, "head", null);
@@ -41,6 +55,9 @@ public class OnlineTests : GameTest, IDisposable
         Assert.Contains("row1/num = NO.6\nrow1/name = user1\nrow1/score = 10\n", screen);
         Assert.Contains("row2/num = \nrow2/name = \nrow2/score = \n", screen);
         Assert.Equal("user6", Value(Player.Command("pre"), "row1/name"));
+
+        server.Stop();
+        Assert.Equal("0/0", Value(Player.Start("rank"), "rank/page"));
     }
 
     [Fact]

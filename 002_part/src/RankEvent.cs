@@ -48,10 +48,11 @@ public class RankEvent : MonoBehaviour {
 
     private void onRequestFinished(HTTPRequest request, HTTPResponse response)
     {
-        string info = response.DataAsText;
+        // A failed request has no response and is taken as an error code, so the list stays empty.
+        string info = response == null ? null : response.DataAsText;
 
-        JsonData res = JsonMapper.ToObject(info);
-        int code = int.Parse(res["code"].ToString());
+        JsonData res = info == null ? null : JsonMapper.ToObject(info);
+        int code = res == null ? -1 : int.Parse(res["code"].ToString());
 
         if (code == 0)//成功
         {
@@ -110,7 +111,7 @@ public class RankEvent : MonoBehaviour {
         List<User> rkUsers = new List<User>();
         for (int i = idx * 5; i < curpage * 5; i++)
         {
-            if (i < users.Count)
+            if (i >= 0 && i < users.Count)
             {
                 users[i].rankNum = i + 1;
                 rkUsers.Add(users[i]);
