@@ -118,6 +118,23 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void GridShowsEachItemInOneCellNearTheEndAndAfterThePanelGrows()
+    {
+        DBUtil.Instance.getDb().Execute("insert into word_dm (groupid, dgid, star, type) values (100, 2, 0, 1), (101, 2, 0, 1)");
+        DBUtil.Instance.getDb().Execute("update word_dm set star = 0 where type = 1");
+        Player.Start("mission");
+        Player.Command("drag 0 150");
+        Player.Command("click 2");
+        Assert.Equal(3, GameIntent.Instance.groupId);
+
+        Player.Start("mission");
+        InfGrid grid = Engine.Roots.First(r => r.name == "scrollView").GetComponentInChildren<InfGrid>();
+        grid.GetComponentInParent<UIPanel>().height = 600;
+        grid.UpdateAllCellData();
+        Assert.Single(Player.Command("wait 0").Split('\n'), line => line.EndsWith("/num = 2"));
+    }
+
+    [Fact]
     public void BackReturnsToTheLevelThatOpenedThisOneAndQuitsFromTheFirst()
     {
         Engine.quit = false;

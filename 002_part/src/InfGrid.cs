@@ -217,8 +217,17 @@ public class InfGrid : UIWidgetContainer
 			}
 
 			// Bounds are updated before the pool geometry is recomputed, and both are current
-			// before every cell is rebound.
+			// before every cell is rebound. A panel resized since InitData gets a new pool.
+			int oldMaxLine = m_maxLine;
 			Repostion();
+			if (m_maxLine != oldMaxLine)
+			{
+				foreach (var item in m_cellList)
+				{
+					DestroyObject(item);
+				}
+				InitData(create_fn);
+			}
 			Validate(true);
 		}
 	}
@@ -280,11 +289,6 @@ public class InfGrid : UIWidgetContainer
 
 		//刷新方块数据,现在本次的最后一个格子是当前数据的最后一个
 		GameObject gameObj;
-		// The pool is a ring where row sta always uses slot sta % m_maxLine, so scrolling by one
-		// row rebinds only the slot that leaves the window. With 8 rows, row 10 uses slot 2.
-		int n = i % m_maxLine;
-		if (n >= m_maxLine)
-			n = 0;
 		
 		//这是 真正显示的起始位置(半个之前的数据,避免滚动不连贯的情况)
 		int begi = i;
@@ -299,7 +303,12 @@ public class InfGrid : UIWidgetContainer
 		{
 			begi = 0;
 		}
-		for (int sta = begi; sta < i + m_maxLine; sta++)
+		// The pool is a ring where row sta always uses slot sta % m_maxLine, so scrolling by one
+		// row rebinds only the slot that leaves the window. With 8 rows, row 10 uses slot 2.
+		int n = begi % m_maxLine;
+		if (n >= m_maxLine)
+			n = 0;
+		for (int sta = begi; sta < begi + m_maxLine; sta++)
 		{
 			gameObj = m_cellList[n];
 			//在展示范围就显示出来

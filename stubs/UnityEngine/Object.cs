@@ -44,7 +44,7 @@ namespace UnityEngine
         }
 
         /// <summary>Removes the GameObject after t seconds of game time.</summary>
-        public static void DestroyObject(Object obj, float t)
+        public static void DestroyObject(Object obj, float t = 0)
         {
             Engine.destroyAt.Add(new KeyValuePair<double, GameObject>(Engine.time + t, (GameObject)obj));
         }
