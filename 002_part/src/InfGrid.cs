@@ -491,9 +491,6 @@ public class InfGrid : UIWidgetContainer
 
 		//刷新方块数据,现在本次的最后一个格子是当前数据的最后一个
 		GameObject gameObj;
-		int n = i % m_maxLine;
-		if (n >= m_maxLine)
-			n = 0;
 		
 		//这是 真正显示的起始位置--已经解决
 		int horBegin = i;
@@ -506,13 +503,16 @@ public class InfGrid : UIWidgetContainer
 		{
 			horBegin = 0;
 		}
+		int n = horBegin % m_maxLine;
+		if (n >= m_maxLine)
+			n = 0;
 		// Horizontal refresh is skipped while the view is pulled more than one cell width right of
 		// its origin.
 		if (m_ScrollView.transform.localPosition.x > m_cellWidth)
 		{
 			return;
 		}
-		for (int sta = horBegin; sta < i + m_maxLine; sta++)
+		for (int sta = horBegin; sta < horBegin + m_maxLine; sta++)
 		{
 			gameObj = m_cellList[n];
 			//在展示范围就显示出来
@@ -534,9 +534,9 @@ public class InfGrid : UIWidgetContainer
 					{
 						adapter.getView(gameObj, sta);
 					}
-					//设置显示位置  x向右为正方形  y向下为正方形 左上角起始
-					gameObj.transform.localPosition = new Vector3(sta * m_cellWidth+ m_cellWidth/2, -m_cellHeight/2, 0f); 
 				}
+				//设置显示位置  x向右为正方形  y向下为正方形 左上角起始
+				gameObj.transform.localPosition = new Vector3(sta * m_cellWidth+ m_cellWidth/2, -m_cellHeight/2, 0f); 
 			}
 			else
 			{
@@ -609,18 +609,17 @@ public class InfGrid : UIWidgetContainer
 					{
 						adapter.getView(gameObj, sta);
 					}
+				}
 					
-					// Item sta goes to column sta / m_Column and row sta % m_Column. With 3 per
-					// column, item 7 is column 2, row 1.
-					if(sta % m_Column ==0)
-						gameObj.transform.localPosition = new Vector3((sta/ m_Column) * m_cellWidth+ m_cellWidth/2, 
-						                                              -m_cellHeight/2, 0f); 
-					else
-					{
-						gameObj.transform.localPosition = new Vector3((sta / m_Column) * m_cellWidth + m_cellWidth /2, 
-						                                              -m_cellHeight * (sta % m_Column) - m_cellHeight / 2, 0f); 
-					}
-
+				// Item sta goes to column sta / m_Column and row sta % m_Column. With 3 per
+				// column, item 7 is column 2, row 1.
+				if(sta % m_Column ==0)
+					gameObj.transform.localPosition = new Vector3((sta/ m_Column) * m_cellWidth+ m_cellWidth/2, 
+					                                              -m_cellHeight/2, 0f); 
+				else
+				{
+					gameObj.transform.localPosition = new Vector3((sta / m_Column) * m_cellWidth + m_cellWidth /2, 
+					                                              -m_cellHeight * (sta % m_Column) - m_cellHeight / 2, 0f); 
 				}
 			}
 			else
