@@ -142,6 +142,11 @@ public class PlayerTests : GameTest
         while (!Engine.quit);
         Player.Start("mission");
         Player.Command("click 1");
+        Input.held.Add(KeyCode.Escape);
+        Engine.Run(0.1f);
+        Input.held.Remove(KeyCode.Escape);
+        Assert.StartsWith("== mission", Player.Screen());
+        Player.Command("click 1");
         Assert.StartsWith("== mission", Player.Command("back"));
         Assert.Equal("== quit\n", Player.Command("back"));
     }

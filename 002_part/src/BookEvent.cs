@@ -27,7 +27,7 @@ public class BookEvent : MonoBehaviour {
     }
 
     void Update() {
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             goBack();
         }
     }

@@ -78,7 +78,7 @@ public class Fight : MonoBehaviour
 					}
 					 
 					// Escape is also the Android back key.
-					if (Input.GetKey (KeyCode.Escape)) {
+					if (Input.GetKeyDown (KeyCode.Escape)) {
 							goBack ();
 					}
 		}

@@ -22,7 +22,7 @@ public class MissionEvent : MonoBehaviour {
     }
 
     void Update() {
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             goBack();
         }
     }

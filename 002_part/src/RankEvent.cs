@@ -32,7 +32,7 @@ public class RankEvent : MonoBehaviour {
     }
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             goBack();
         }

@@ -42,6 +42,8 @@ namespace UnityEngine
             GUI.tapped = null;
             foreach (var d in destroyAt.ToArray())
                 if (time >= d.Key) { destroyAt.Remove(d); Remove(d.Value); }
+            Input.heldLastFrame.Clear();
+            Input.heldLastFrame.UnionWith(Input.held);
             time += Time.deltaTime;
         }
 
@@ -167,7 +169,9 @@ namespace UnityEngine
     {
         /// <summary>The keys that the start holds down.</summary>
         public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
+        internal static readonly HashSet<KeyCode> heldLastFrame = new HashSet<KeyCode>();
+        /// <summary>True only in the first frame that the key is held.</summary>
+        public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldLastFrame.Contains(key); }
     }
 
     public static class GUI
