@@ -32,7 +32,7 @@ public class WordSound : MonoBehaviour {
 				{	
 					sound.clip = www.audioClip;
 					sound.Play();
-					www.Dispose();
 				} 
+				www.Dispose();
 	}
 }
