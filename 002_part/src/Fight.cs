@@ -201,7 +201,9 @@ public class Fight : MonoBehaviour
 
 		IEnumerator  cancelBig(){
 				yield return new WaitForSeconds (6.0f);
-				isInBig = 2;
+				// A wrong answer may have ended the full phase already; the gauge then keeps its state.
+				if (isInBig == 1)
+						isInBig = 2;
 				bar_shine.gameObject.SetActive (false);
 		}
 
