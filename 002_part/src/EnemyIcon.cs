@@ -33,6 +33,11 @@ public class EnemyIcon : MonoBehaviour {
 				originRotation.z + Random.Range(-shake_intensity,shake_intensity)*.2f,
 				originRotation.w + Random.Range(-shake_intensity,shake_intensity)*.2f);
 			shake_intensity -= shake_decay;
+			// The shake ends back in the rest pose.
+			if (shake_intensity <= 0) {
+				transform.position = originPosition;
+				transform.rotation = originRotation;
+			}
 		}
 	}
 
