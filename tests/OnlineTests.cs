@@ -30,14 +30,9 @@ public class OnlineTests : GameTest, IDisposable
         TextWriter stderr = Console.Error;
         var log = new StringWriter();
         Console.SetError(log);
-        try
-        {
-            Assert.Equal("0/0", Value(Player.Start("rank"), "rank/page"));
-        }
-        finally
-        {
-            Console.SetError(stderr);
-        }
+        string screen = Player.Start("rank");
+        Console.SetError(stderr);
+        Assert.Equal("0/0", Value(screen, "rank/page"));
         Assert.DoesNotContain("error: ", log.ToString());
 
         for (int i = 1; i <= 6; i++)
@@ -45,7 +40,7 @@ public class OnlineTests : GameTest, IDisposable
             HttpUtil.Instance.thirdLogin("qq", "id" + i, "token", "user" + i, "head", null);
             HttpUtil.Instance.setUser("id" + i, i * 10, null);
         }
-        string screen = Player.Start("rank");
+        screen = Player.Start("rank");
         Assert.Equal("1/2", Value(screen, "rank/page"));
         Assert.Contains("row1/num = NO.1\nrow1/name = user6\nrow1/score = 60\n", screen);
         Assert.Contains("row5/num = NO.5\nrow5/name = user2\nrow5/score = 20\n", screen);
