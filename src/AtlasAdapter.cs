@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using VoidSocket;
 
 /// <summary>
 /// Adapter that binds collection cards to grid cells and passes card clicks on to its listener.

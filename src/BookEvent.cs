@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using VoidSocket;
 
 public class BookEvent : MonoBehaviour {
     public InfGrid infGrid;

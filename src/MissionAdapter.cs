@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using VoidSocket;
 
 public class MissionAdapter : InfDataAdapter {
     public delegate void OnMissionClick(GameObject gameObject, WordGroup wordGrp);

@@ -1,2 +1,0 @@
-// Stand-in for the VoidSocket library, whose namespace three screens import; nothing from it is called.
-namespace VoidSocket { }
