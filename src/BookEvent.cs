@@ -17,7 +17,7 @@ public class BookEvent : MonoBehaviour {
         atlasAdapter = new AtlasAdapter(bis);
         atlasAdapter.onBookClick = new AtlasAdapter.OnBookClick(onBookClick);
         infGrid.setAdapter(atlasAdapter);
-        List<BookItem> bt = MissionDao.getBookItems(goType());
+        List<BookItem> bt = MissionDao.getBookItems(getMissionType());
         bis.Clear();
         bis.AddRange(bt);
         infGrid.UpdateAllCellData();
@@ -33,7 +33,7 @@ public class BookEvent : MonoBehaviour {
     /// <summary>
     /// Course type chosen elsewhere; 1 when none has been saved.
     /// </summary>
-    private int goType() {
+    private int getMissionType() {
         return PlayerPrefs.GetInt("mission_type", 1);
     }
     /// <summary>
@@ -47,8 +47,8 @@ public class BookEvent : MonoBehaviour {
         // Only revealed cards carry a picture and name, so clicks on hidden cards do nothing.
         if(bi.isShow) {
             pic.SetActive(true);
-            pic.GetComponent<CardIcon>().goLabel(bi.cn);
-            pic.GetComponent<CardIcon>().goAlter(bi.img);
+            pic.GetComponent<CardIcon>().setLabel(bi.cn);
+            pic.GetComponent<CardIcon>().setSprite(bi.img);
         }
     }
     public void onOutBtnClick() {

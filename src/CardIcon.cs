@@ -14,10 +14,10 @@ public class CardIcon : MonoBehaviour {
 	/// <summary>
 	/// Sets the card image by sprite name in the atlas.
 	/// </summary>
-	public void goAlter(string sin){
-		dgImg.spriteName=sin;
+	public void setSprite(string spriteName){
+		dgImg.spriteName=spriteName;
 	}
-	public void goLabel(string sing) {
-		bola.text=sing;
+	public void setLabel(string text) {
+		bola.text=text;
 	}
 }

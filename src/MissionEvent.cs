@@ -15,7 +15,7 @@ public class MissionEvent : MonoBehaviour {
         missionAdapter = new MissionAdapter(wgs);
         missionAdapter.onMissionClick = new MissionAdapter.OnMissionClick(onMissionClick);
         infGrid.setAdapter(missionAdapter);
-        wgs.AddRange(MissionDao.getMission(goType()));
+        wgs.AddRange(MissionDao.getMission(getMissionType()));
         infGrid.UpdateAllCellData();
         // Paired with PageEnd in goBack under the same page name.
         Umeng.Analytics.PageBegin("mission");
@@ -29,7 +29,7 @@ public class MissionEvent : MonoBehaviour {
     /// <summary>
     /// Course type chosen elsewhere; 1 when none has been saved.
     /// </summary>
-    private int goType() {
+    private int getMissionType() {
         return PlayerPrefs.GetInt("mission_type", 1);
     }
     /// <summary>
@@ -45,7 +45,7 @@ public class MissionEvent : MonoBehaviour {
     private void onMissionClick(GameObject gobj, WordGroup wg) {
         if(wg.star > -1) {
             GameIntent.Instance.groupId = wg.groupid;
-            GameIntent.Instance.judgeId = goType();
+            GameIntent.Instance.judgeId = getMissionType();
             GameLoad.Instance.loadLevel("fight");
         }
     }
