@@ -7,21 +7,21 @@ public class MissionDao {
     }
 
     /// <summary>
-    /// Reads one word group of a course: gi 0 to 3 picks the table, and any other value returns an
-    /// empty list. Rows are copied into WordItem so callers handle one type.
+    /// Reads one word group of a course: type 0 to 3 picks the table, and any other value returns
+    /// an empty list. Rows are copied into WordItem so callers handle one type.
     /// </summary>
-    public static List<WordItem> getWordListByGroup(int group,int gi) {
+    public static List<WordItem> getWordListByGroup(int group,int type) {
         List<WordItem> wordList = new List<WordItem>();
-        if(gi == 0) {  //cet4
+        if(type == 0) {  //cet4
             List<WordItem> words = DBUtil.Instance.getDb().Query<WordItem>("select * from word_info where groups=?",group);
             wordList = getWordList(words);
-        } else if(gi == 1) {  //cet6
+        } else if(type == 1) {  //cet6
             List<WordItemCet6> words = DBUtil.Instance.getDb().Query<WordItemCet6>("select * from word_info_cet6 where groups=?",group);
             wordList = getWordListCet6(words);
-        } else if(gi == 2) {  //考研
+        } else if(type == 2) {  //考研
             List<WordItemPosg> words = DBUtil.Instance.getDb().Query<WordItemPosg>("select * from word_info_grad where groups=?",group);
             wordList = getWordListGrad(words);
-        } else if(gi == 3) {   //GRE
+        } else if(type == 3) {   //GRE
             List<WordItemGRE> words = DBUtil.Instance.getDb().Query<WordItemGRE>("select * from word_info_gre where groups=?",group);
             wordList = getWordListGRE(words);
         }
@@ -50,14 +50,14 @@ public class MissionDao {
     /// Follows a group id to its mission row, then to that row's creature picture.
     /// </summary>
     public static string getBookByGroup(int grpId) {
-        WordGroup wrd = DBUtil.Instance.getDb().Find<WordGroup>(v => v.groupid.Equals(grpId));
-        DigimonItem dgimon = DBUtil.Instance.getDb().Find<DigimonItem>(wrd.dgid);
-        return dgimon.pic;
+        WordGroup group = DBUtil.Instance.getDb().Find<WordGroup>(v => v.groupid.Equals(grpId));
+        DigimonItem digimon = DBUtil.Instance.getDb().Find<DigimonItem>(group.dgid);
+        return digimon.pic;
     }
-    public static DigimonItem getLaleiBuGroup(int grpId) {
-        WordGroup wrd = DBUtil.Instance.getDb().Find<WordGroup>(v => v.groupid.Equals(grpId));
-        DigimonItem dgimon = DBUtil.Instance.getDb().Find<DigimonItem>(wrd.dgid);
-        return dgimon;
+    public static DigimonItem getDigimonByGroup(int grpId) {
+        WordGroup group = DBUtil.Instance.getDb().Find<WordGroup>(v => v.groupid.Equals(grpId));
+        DigimonItem digimon = DBUtil.Instance.getDb().Find<DigimonItem>(group.dgid);
+        return digimon;
     }
     /// <summary>
     /// Builds one card per run of consecutive missions sharing a dgid. The query has no ORDER BY,
@@ -69,7 +69,7 @@ public class MissionDao {
         List<BookItem> bookItems = new List<BookItem>();
 
         int tmpId = 0;
-        BookItem temItem = new BookItem();
+        BookItem tmpItem = new BookItem();
         for(int i=0;i<missions.Count;i++)
         {
             if(tmpId != missions[i].dgid)
@@ -77,7 +77,7 @@ public class MissionDao {
                 tmpId = missions[i].dgid;
                 BookItem bi = new BookItem();
                 bi.dgid = missions[i].dgid;
-                temItem = bi;
+                tmpItem = bi;
 
                 // The first mission of a run decides whether the picture and name are loaded; any
                 // later mission below three stars hides the card again. Stars 3,3,2 give a hidden
@@ -85,9 +85,9 @@ public class MissionDao {
                 if(missions[i].star == 3) 
                 {
                     bi.isShow = true;
-                    DigimonItem dgimon = DBUtil.Instance.getDb().Find<DigimonItem>(missions[i].dgid);                    
-                    bi.img = dgimon.pic;
-                    bi.cn = dgimon.cn;
+                    DigimonItem digimon = DBUtil.Instance.getDb().Find<DigimonItem>(missions[i].dgid);                    
+                    bi.img = digimon.pic;
+                    bi.cn = digimon.cn;
                 } else 
                 {
                     bi.isShow = false;
@@ -96,11 +96,11 @@ public class MissionDao {
             }
             else
             {
-                if(temItem != null)
+                if(tmpItem != null)
                 {
                     if(missions[i].star != 3)
                     {
-                        temItem.isShow = false;
+                        tmpItem.isShow = false;
                     }
                 }
             }

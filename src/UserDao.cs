@@ -34,10 +34,10 @@ public class UserDao
 		try {
 			// Unlocking steps to id + 1, so groups must be stored in play order with consecutive
 			// ids. A star of -1 is raised to 0 here.
-			WordGroup group1 = DBUtil.Instance.getDb ().Find<WordGroup>(group.id + 1);
-			if(group1 != null && group1.star == -1){
-				group1.star = 0;
-				DBUtil.Instance.getDb().Update(group1);
+			WordGroup nextGroup = DBUtil.Instance.getDb ().Find<WordGroup>(group.id + 1);
+			if(nextGroup != null && nextGroup.star == -1){
+				nextGroup.star = 0;
+				DBUtil.Instance.getDb().Update(nextGroup);
 			}
 		} catch {
 		}
@@ -56,12 +56,12 @@ public class UserDao
 
 		List<WordGroup> groups= DBUtil.Instance.getDb ().Query<WordGroup>("select * from word_dm where highscore>0");
 
-		int socreAmount = 0;
+		int scoreAmount = 0;
 		foreach (WordGroup g in groups) {
-			socreAmount+=g.highscore;
+			scoreAmount+=g.highscore;
 		}
 
-		HttpUtil.Instance.setUser (openid, socreAmount, null);
+		HttpUtil.Instance.setUser (openid, scoreAmount, null);
 	}
 
 }
