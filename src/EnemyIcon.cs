@@ -42,11 +42,11 @@ public class EnemyIcon : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// tol must not be zero. The bar turns from white to red as pt falls, e.g. 3 of 10 gives (1,
+	/// total must not be zero. The bar turns from white to red as pt falls, e.g. 3 of 10 gives (1,
 	/// 0.3, 0.3).
 	/// </summary>
-	public void setProgress(int cur,int tol){
-		float pt = (float)cur/(float)tol;
+	public void setProgress(int cur,int total){
+		float pt = (float)cur/(float)total;
 		this.GetComponent<UIProgressBar> ().value = pt;
 		bar_for.color = new Color (1,pt,pt);
 	}

@@ -32,7 +32,7 @@ public class ExamProvider: MonoBehaviour {
 	/// </summary>
 	int curInx;
 
-	QuestionBank otb;
+	QuestionBank questionBank;
 
 	int errortimes;
 	// Use this for initialization
@@ -148,7 +148,7 @@ public class ExamProvider: MonoBehaviour {
 		if(gameOver)return;
 
 		// Slot 0 to 3 for the right answer.
-		int rd = Random.Range (0, 4);
+		int target = Random.Range (0, 4);
 
 		// HP counts the questions already shown, e.g. 10 words with curInx 4 gives 0.6.
 		enemyHpBar.value = 1f - (float)curInx / (float)wordItems.Count;
@@ -156,11 +156,11 @@ public class ExamProvider: MonoBehaviour {
 
 
 		if(curInx < wordItems.Count){
-			setAnswer (curInx,rd);
+			setAnswer (curInx,target);
 			curInx++;
 			enemyLabel.text = curInx + "/" + wordItems.Count;
 				
-			oldTarget = rd;
+			oldTarget = target;
 		}
 
 	}
@@ -199,20 +199,20 @@ public class ExamProvider: MonoBehaviour {
 					if (i == target) {
 						choices [i].text = wordItems [tarId].def;
 					} else {
-						int tod = Random.Range (0, wordItems.Count);
-						if(tod == tarId){
+						int other = Random.Range (0, wordItems.Count);
+						if(other == tarId){
 							UnityEngine.Debug.Log("相同。。。。。。。。。。。。。。。");
 						}
 
 						// Picks are compared by word. The list needs at least four different
 						// words, or this loop never ends.
-						while(used.Contains(wordItems [tod].word)){
-							tod = Random.Range (0, wordItems.Count);
+						while(used.Contains(wordItems [other].word)){
+							other = Random.Range (0, wordItems.Count);
 							UnityEngine.Debug.Log("相同xxxx");
 						}
-						used.Add(wordItems [tod].word);
+						used.Add(wordItems [other].word);
 
-						choices [i].text = wordItems [tod].def;
+						choices [i].text = wordItems [other].def;
 				
 					}
 				}

@@ -118,7 +118,7 @@ public class Fight : MonoBehaviour
 				
 
 
-				flapflash ();
+				flashRating ();
 				StartCoroutine (enemyShake ());
 				
 				magicHp += 0.25f;
@@ -152,7 +152,7 @@ public class Fight : MonoBehaviour
 			return false;
 		}
 
-		public void flapflash ()
+		public void flashRating ()
 		{
 
 
@@ -214,8 +214,8 @@ public class Fight : MonoBehaviour
 		{
 			// Prefabs load by path from a Resources folder, so moving or renaming them breaks
 			// this.
-			GameObject BO = (GameObject)GameObject.Instantiate (Resources.Load<GameObject> ("bullet/Bullet0"));
-				BO.GetComponent<Bullet> ().bulletFly (magictrans, enemy.transform);
+			GameObject bullet = (GameObject)GameObject.Instantiate (Resources.Load<GameObject> ("bullet/Bullet0"));
+				bullet.GetComponent<Bullet> ().bulletFly (magictrans, enemy.transform);
 
 				
 		}
@@ -224,14 +224,14 @@ public class Fight : MonoBehaviour
 				public void bigHit ()
 				{
 		
-			GameObject BO = (GameObject)GameObject.Instantiate (Resources.Load<GameObject> ("bullet/Bullet1"));
-					BO.GetComponent<Bullet> ().bulletFly	 (magictrans, enemy.transform);
+			GameObject bullet = (GameObject)GameObject.Instantiate (Resources.Load<GameObject> ("bullet/Bullet1"));
+					bullet.GetComponent<Bullet> ().bulletFly	 (magictrans, enemy.transform);
 				}
 	
 				public void enemyHit ()
 				{
 		
-			GameObject BO = (GameObject)GameObject.Instantiate (Resources.Load<GameObject> ("bullet/Bullet2"));
-					BO.GetComponent<Bullet> ().bulletFly (enemy.transform, hptrans);
+			GameObject bullet = (GameObject)GameObject.Instantiate (Resources.Load<GameObject> ("bullet/Bullet2"));
+					bullet.GetComponent<Bullet> ().bulletFly (enemy.transform, hptrans);
 				}
 }

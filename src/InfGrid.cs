@@ -55,12 +55,12 @@ public class InfGrid : UIWidgetContainer
 		m_ScrollView  = this.GetComponentInParent<InfScrollView> ();
 		
 		if (m_ScrollView == null) {
-			Debug.LogError("m_ReuseScrollView == null");
+			Debug.LogError("m_ScrollView == null");
 			return;	
 		}
 		
 		if (m_ScrollView.movement != InfScrollView.Movement.Horizontal && m_ScrollView.movement != InfScrollView.Movement.Vertical) {
-			Debug.LogError("Check... m_ReuseScrollView.movement");
+			Debug.LogError("Check... m_ScrollView.movement");
 			return;	
 		}
 		
@@ -117,7 +117,7 @@ public class InfGrid : UIWidgetContainer
 	{
 		create_fn = function;
 
-		Repostion();
+		Reposition();
 		if (m_Column > 1)
 		{
 			m_cellList = new GameObject[m_maxLine * m_Column];
@@ -140,7 +140,7 @@ public class InfGrid : UIWidgetContainer
 	}
 	
 	//设置UI参数
-	void Repostion()
+	void Reposition()
 	{
 		if (m_ScrollView.movement == InfScrollView.Movement.Vertical)
 		{
@@ -207,11 +207,11 @@ public class InfGrid : UIWidgetContainer
 			if (m_Column > 1)
 			{
 				// Rows round up: 10 items in 3 columns need 4 rows.
-				int coun = adapter.getCount() / m_Column;
+				int rows = adapter.getCount() / m_Column;
 				if(adapter.getCount() % m_Column != 0) 
-					++coun;
+					++rows;
 				
-				UpdateBounds(coun);
+				UpdateBounds(rows);
 			}else{
 				UpdateBounds(adapter.getCount());
 			}
@@ -219,7 +219,7 @@ public class InfGrid : UIWidgetContainer
 			// Bounds are updated before the pool geometry is recomputed, and both are current
 			// before every cell is rebound. A panel resized since InitData gets a new pool.
 			int oldMaxLine = m_maxLine;
-			Repostion();
+			Reposition();
 			if (m_maxLine != oldMaxLine)
 			{
 				foreach (var item in m_cellList)

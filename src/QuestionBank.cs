@@ -1,5 +1,5 @@
 /// <summary>
-/// Type of ExamProvider's unused field otb.
+/// Type of ExamProvider's unused field questionBank.
 /// </summary>
 public class QuestionBank {
 }
