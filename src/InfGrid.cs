@@ -146,9 +146,9 @@ public class InfGrid : UIWidgetContainer
 		{
 			defaultPos = m_ScrollView.transform.localPosition;
 			// Parking position for vertical cells that have no item.
-			defaultPos.y -= 1.5f * (float)m_cellHeight;
+			defaultPos.y -= 1.5f * m_cellHeight;
 
-			defaultPos.x += 0.5f * (float)m_cellWidth;
+			defaultPos.x += 0.5f * m_cellWidth;
 			
 			float  vs = m_ScrollView.panel.height;
 			// Two spare rows beyond the visible ones keep cells ready at both edges. A 600-high
@@ -158,8 +158,8 @@ public class InfGrid : UIWidgetContainer
 		else
 		{
 			defaultPos = m_ScrollView.transform.localPosition;
-			defaultPos.x += 1.5f  * (float)m_cellWidth;
-			defaultPos.y -= (float)m_cellHeight * 0.5f;
+			defaultPos.x += 1.5f  * m_cellWidth;
+			defaultPos.y -= m_cellHeight * 0.5f;
 			if (m_ScrollView.panel != null)
 			{
 				float  vs = m_ScrollView.panel.width;
@@ -173,19 +173,18 @@ public class InfGrid : UIWidgetContainer
 	//更新整体UI的滑动范围,但此时还是没有刷新界面
 	void UpdateBounds(int count)
 	{
-		Vector3 offset;
-		offset = new Vector3();
+		Vector3 offset = new Vector3();
 		if (m_ScrollView.movement == InfScrollView.Movement.Vertical)
 		{
 			offset.x = - transform.localPosition.x;
 			// Bounds run from the grid origin down count cell heights, so 20 items of height 100
 			// reach 2000 below it.
-			offset.y = transform.localPosition.y - (count + 0f) * m_cellHeight;
+			offset.y = transform.localPosition.y - count * m_cellHeight;
 			offset.z = transform.localPosition.z;
 		}
 		else
 		{
-			offset.x = transform.localPosition.x + (count + 0f) * m_cellWidth;
+			offset.x = transform.localPosition.x + count * m_cellWidth;
 			offset.y = - transform.localPosition.y;
 			offset.z = transform.localPosition.z;
 		}
@@ -277,15 +276,9 @@ public class InfGrid : UIWidgetContainer
 		float  maxa = Mathf.Max(b.y, 0f);
 		
 		//i对应上滚动了几组
-		int i = Mathf.FloorToInt((float)(maxa / (float)m_cellHeight));
+		int i = Mathf.FloorToInt(maxa / m_cellHeight);
 		//最大改成当前的最大组数
 		int m = Mathf.Min(adapter.getCount(), i + m_maxLine);
-		//设置本次的偏移位置
-		float rar = i * m_cellHeight;
-		//一屏幕的起始位置
-		float rai = - (m_maxLine * m_cellHeight + rar);
-		float ai = - (rar - m_cellHeight);
-
 
 		//刷新方块数据,现在本次的最后一个格子是当前数据的最后一个
 		GameObject gameObj;
@@ -366,7 +359,7 @@ public class InfGrid : UIWidgetContainer
 		float  maxa = Mathf.Max(b.y - m_cellHeight /2, 0f);
 		
 		//i对应上滚动了几组
-		int i = Mathf.FloorToInt((float)(maxa / (float)m_cellHeight));
+		int i = Mathf.FloorToInt(maxa / m_cellHeight);
 		int count = adapter.getCount() / m_Column;
 		if(adapter.getCount() % m_Column != 0)
 			count++;
@@ -376,7 +369,6 @@ public class InfGrid : UIWidgetContainer
 		float rar = i * m_cellHeight;
 		//一屏幕的起始位置
 		float rai = - (m_maxLine * m_cellHeight + rar);
-		float ai = - (rar - m_cellHeight);
 		
 		
 		//刷新方块数据,现在本次的最后一个格子是当前数据的最后一个
@@ -478,16 +470,9 @@ public class InfGrid : UIWidgetContainer
 		float  maxa = Mathf.Max(Mathf.Abs(b.x - m_cellWidth/5), 0f);
 		
 		//i对应滚动了几组
-		int i = Mathf.FloorToInt((float)(maxa / (float)m_cellWidth));
+		int i = Mathf.FloorToInt(maxa / m_cellWidth);
 		//最大改成当前的最大组数
 		int m = Mathf.Min(adapter.getCount(), i + m_maxLine);
-
-		//设置本次的偏移位置
-		float rar = i * m_cellWidth;
-		//一屏幕的起始位置
-		float rai = m_maxLine * m_cellWidth + rar;
-		float ai = rar - m_cellWidth;
-
 
 		//刷新方块数据,现在本次的最后一个格子是当前数据的最后一个
 		GameObject gameObj;
@@ -565,16 +550,9 @@ public class InfGrid : UIWidgetContainer
 		float  maxa = Mathf.Max(Mathf.Abs(b.x - m_cellWidth/5), 0f);
 		
 		//i对应滚动了几组
-		int i = (Mathf.FloorToInt((float)(maxa / (float)m_cellWidth)) * m_Column);
+		int i = (Mathf.FloorToInt(maxa / m_cellWidth) * m_Column);
 		//最大改成当前的最大组数
 		int m = Mathf.Min(adapter.getCount(), i + m_maxLine * m_Column);
-		
-		//设置本次的偏移位置
-		float rar = i * m_cellWidth;
-		//一屏幕的起始位置
-		float rai = m_maxLine * m_cellWidth + rar;
-		float ai = rar - m_cellWidth;
-		
 		
 		//刷新方块数据,现在本次的最后一个格子是当前数据的最后一个
 		GameObject gameObj;
