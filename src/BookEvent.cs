@@ -12,14 +12,12 @@ public class BookEvent : MonoBehaviour {
 
     void Start() {
         bis = new List<BookItem>();
-        // The adapter shares bis, so the list must be filled in place with Clear and AddRange;
-        // assigning a new list would leave the grid on the empty one.
+        // The adapter shares bis, so the list is filled in place; assigning a new list would leave
+        // the grid on the empty one.
         atlasAdapter = new AtlasAdapter(bis);
         atlasAdapter.onBookClick = new AtlasAdapter.OnBookClick(onBookClick);
         infGrid.setAdapter(atlasAdapter);
-        List<BookItem> bt = MissionDao.getBookItems(getMissionType());
-        bis.Clear();
-        bis.AddRange(bt);
+        bis.AddRange(MissionDao.getBookItems(getMissionType()));
         infGrid.UpdateAllCellData();
         // Paired with PageEnd in goBack under the same page name.
         Umeng.Analytics.PageBegin("label");

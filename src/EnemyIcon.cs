@@ -46,7 +46,7 @@ public class EnemyIcon : MonoBehaviour {
 	/// 0.3, 0.3).
 	/// </summary>
 	public void setProgress(int cur,int total){
-		float pt = (float)cur/(float)total;
+		float pt = (float)cur/total;
 		this.GetComponent<UIProgressBar> ().value = pt;
 		bar_for.color = new Color (1,pt,pt);
 	}

@@ -122,7 +122,7 @@ public class ExamProvider: MonoBehaviour {
 						} else {
 
 
-						bool isGameOver =	GetComponent<Fight> ().answerWrong();
+						GetComponent<Fight> ().answerWrong();
 
 						MissionDao.getWordExtend(wordItems,wordItems[curInx-1]);
 							
@@ -151,7 +151,7 @@ public class ExamProvider: MonoBehaviour {
 		int target = Random.Range (0, 4);
 
 		// HP counts the questions already shown, e.g. 10 words with curInx 4 gives 0.6.
-		enemyHpBar.value = 1f - (float)curInx / (float)wordItems.Count;
+		enemyHpBar.value = 1f - (float)curInx / wordItems.Count;
 		enemybar.color =new Color (1, enemyHpBar.value, enemyHpBar.value);
 
 
@@ -190,7 +190,6 @@ public class ExamProvider: MonoBehaviour {
 
 		// Starts with the target word, so it is never drawn as a distractor.
 		List<string> used = new List<string>();
-		used.Clear ();
 		used.Add (wordItems [tarId].word);
 
 		for (int i=0; i<4; i++) {

@@ -145,7 +145,7 @@ public class Fight : MonoBehaviour
 				// set too, so it stops taking answers.
 				if (playerHp <= 0.05) {
 						gameOver = true;
-						((ExamProvider)GetComponent<ExamProvider> ()).gameOver = true;
+						GetComponent<ExamProvider> ().gameOver = true;
 						UnityEngine.Debug.Log("lose");
 						return true;
 				}

@@ -30,8 +30,7 @@ public class MissionDao {
     }
 
     public static List<WordGroup> getMission(int type) {
-        List<WordGroup> missions = DBUtil.Instance.getDb().Query<WordGroup>("select * from word_dm where type=?",type);
-        return missions;
+        return DBUtil.Instance.getDb().Query<WordGroup>("select * from word_dm where type=?",type);
     }
 
     /// <summary>

@@ -25,7 +25,6 @@ public class RankEvent : MonoBehaviour {
         Umeng.Analytics.PageBegin("rank");
 
        users = new List<User>();
-       users.Clear();
 
        HttpUtil.Instance.getRankList(new OnRequestFinishedDelegate(this.onRequestFinished));
 
